@@ -1,5 +1,4 @@
 using QCLibraryTekla;
-using QCLibraryTekla.Categories.ReinforcingBarFilterExpressions;
 using System.Windows;
 using Tekla.Structures.Drawing;
 using Tekla.Structures.Filtering;

@@ -1,5 +1,4 @@
 using QCLibraryTekla;
-using QCLibraryTekla.Categories.ReinforcingBarFilterExpressions;
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -214,12 +214,12 @@ namespace QC_Rebar_Management
         }
 
         /// <summary>
-        /// Columns 6 to 19 are Shape through Gamma. Mark, Position, Diameter, Count, Length and
+        /// Columns 6 to 20 are Shape through Gamma. Mark, Position, Diameter, Count, Length and
         /// Unit weight stay visible.
         /// </summary>
         private void ShowHiddenColumns()
         {
-            for (int i = 6; i < 20; i++)
+            for (int i = 6; i < 21; i++)
             {
                 dgRebars.Columns[i].IsHidden = IsHiddenColumns;
             }

@@ -4,7 +4,6 @@ using System.Windows.Ink;
 using System.Windows.Media;
 
 using Tekla.Structures.Drawing;
-using Tekla.Structures.Geometry3d;
 using Tekla.Structures.Model;
 using Tekla.Structures.Model.UI;
 
