@@ -25,11 +25,14 @@ namespace Tekla.Structures.Filtering
         BOOLEAN_AND
     }
 
-    public class NumericConstantFilterExpression : FilterExpression
+    /// <summary>
+    /// A constant: the same value for every object.
+    /// </summary>
+    public abstract class ConstantFilterExpression : FilterExpression
     {
-        private readonly TeklaStructuresDatabaseTypeEnum value;
+        private readonly object value;
 
-        public NumericConstantFilterExpression(TeklaStructuresDatabaseTypeEnum value)
+        internal ConstantFilterExpression(object value)
         {
             this.value = value;
         }
@@ -40,18 +43,19 @@ namespace Tekla.Structures.Filtering
         }
     }
 
-    public class StringConstantFilterExpression : FilterExpression
+    public class NumericConstantFilterExpression : ConstantFilterExpression
     {
-        private readonly string value;
-
-        public StringConstantFilterExpression(string value)
+        public NumericConstantFilterExpression(TeklaStructuresDatabaseTypeEnum value)
+            : base(value)
         {
-            this.value = value;
         }
+    }
 
-        internal override object Evaluate(ModelObject modelObject)
+    public class StringConstantFilterExpression : ConstantFilterExpression
+    {
+        public StringConstantFilterExpression(string value)
+            : base(value)
         {
-            return value;
         }
     }
 
