@@ -114,13 +114,13 @@ namespace QC_Rebar_Management
         }
 
         /// <summary>
-        /// For options 0 and 1 the window collapses so the user can pick in the model, then expands
-        /// again only when rebars were found. On null or an empty list it stays collapsed until the
-        /// next title double-click.
+        /// For options 0 and 1 the window collapses, if not collapsed already, so the user can pick
+        /// in the model, then expands again only when rebars were found. On null or an empty list
+        /// it stays collapsed until the next title double-click or a pick that finds rebars.
         /// </summary>
         private void GetRebars()
         {
-            if (ViewTools.optionSelection == 0 || ViewTools.optionSelection == 1)
+            if ((ViewTools.optionSelection == 0 || ViewTools.optionSelection == 1) && IsMinimize == false)
                 ChangeHeigth();
 
             ViewTools.qcRebars = TeklaTools.GetRebarSelection();
