@@ -286,8 +286,6 @@ namespace QC_Rebar_Management
 
             qCRebar.Public_Code = ValuesRebarTools.StringValueToString(values["QC_PUBLISH"]);
 
-            qCRebar.rebar = r;
-
 
             return qCRebar;
         }
